@@ -1071,7 +1071,7 @@ namespace DenkiValtarexTimeChart
 
         private void hScrollBar1_Scroll(object sender, ScrollEventArgs e)
         {
-            this.currentTime = this.hScrollBar1.Value;
+            this.currentTime = e.NewValue;
             this.updateChartAxes();
         }
 

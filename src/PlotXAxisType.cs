@@ -1,0 +1,10 @@
+namespace DenkiValtarexTimeChart
+{
+    // X軸の種類
+    enum PlotXAxisType
+    {
+        Undefined,
+        Time,   // 時間
+        Tick,   // イベント
+    }
+}
