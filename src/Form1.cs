@@ -377,6 +377,13 @@ namespace DenkiValtarexTimeChart
         /// </summary>
         private void updateVerticalScrollBar()
         {
+            // With nothing to show the bar keeps its previous values, as in PlotData: no value
+            // fits a Maximum of -1.
+            if (this.itemCount == 0)
+            {
+                return;
+            }
+
             vScrollBar1.LargeChange = System.Math.Min(this.displayRange.ItemCountPerPage, this.itemCount);
             vScrollBar1.Maximum = this.itemCount - 1;
             vScrollBar1.Value = System.Math.Max(vScrollBar1.Maximum - (this.currentItem + vScrollBar1.LargeChange) + 1, 0);
@@ -787,6 +794,8 @@ namespace DenkiValtarexTimeChart
                     var diff = this.MarkerPosition - (int)axis.Minimum;
                     axis.Maximum += diff;
                     axis.Minimum += diff;
+                    currentTime += diff;
+                    updateHorizontalScrollBar();
                 }
                 this.updateMarker();
 

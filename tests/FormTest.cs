@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
@@ -63,6 +64,17 @@ namespace DenkiValtarexTimeChart
         internal static string[] YLabels(Form form) => ChartOf(form).ChartAreas[0].AxisY.CustomLabels.Select(l => l.Text).ToArray();
 
         internal static void Click(Form form, string button) => Find<Button>(form, button).PerformClick();
+
+        /// <summary>
+        /// Drags the horizontal bar to value as .NET does: Scroll is raised before Value is set.
+        /// </summary>
+        internal static void ScrollTo(Form form, int value)
+        {
+            var bar = Find<HScrollBar>(form, "hScrollBar1");
+            typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value, value) });
+            bar.Value = value;
+        }
 
         /// <summary>
         /// Clicks the button that opens dialog T, and once T is shown hands it to act, which

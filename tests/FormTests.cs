@@ -42,10 +42,23 @@ namespace DenkiValtarexTimeChart
 
             SetPage(form, 3, 5);
             Assert.Equal(5, ChartOf(form).ChartAreas[0].AxisX.Maximum);
+
+            // With every page filtered out nothing is shown, and the page size still changes.
+            WithDialog<SelectPageForm>(form, "button_filter_page", dialog =>
+            {
+                var list = Find<CheckedListBox>(dialog, "checkedListBox1");
+                for (int i = 0; i < list.Items.Count; i++)
+                {
+                    list.SetItemChecked(i, false);
+                }
+                dialog.AcceptButton.PerformClick();
+            });
+            SetPage(form, 1, 4);
+            Assert.Equal(4, ChartOf(form).ChartAreas[0].AxisX.Maximum);
         }
 
         [Fact]
-        public void WheelNotchMovesOneSymbol()
+        public void WheelNotchMovesOneSymbolAndTheBarMovesTime()
         {
             var form = Open();
             SetPage(form, 2, 10);
@@ -56,6 +69,9 @@ namespace DenkiValtarexTimeChart
             Assert.Equal(4, axisY.Minimum);
             form.Wheel(-120);
             Assert.Equal(1, axisY.Minimum);
+
+            ScrollTo(form, 2);
+            Assert.Equal(2, ChartOf(form).ChartAreas[0].AxisX.Minimum);
         }
 
         [Fact]

@@ -27,6 +27,22 @@ namespace DenkiValtarexTimeChart
         }
 
         [Fact]
+        public void FixedMarkerMovedLeftFromLeftOfTheViewBringsTheBarAlong()
+        {
+            var form = Open("/step");
+            SetPage(form, 5, 2);
+            Click(form, "button_right");
+            Click(form, "button_right");
+            ScrollTo(form, 5);
+            Find<CheckBox>(form, "checkBox_fix").Checked = true;
+
+            Click(form, "button_left");
+            Assert.Equal(1, Marker(form));
+            Assert.Equal(1, ChartOf(form).ChartAreas[0].AxisX.Minimum);
+            Assert.Equal(1, Find<HScrollBar>(form, "hScrollBar1").Value);
+        }
+
+        [Fact]
         public void StartsAtTheEventOfTimeAndFollowsTheParent()
         {
             // 4.5 s is the sample's sixth event, which step mode folds into the next kept one.
