@@ -6,16 +6,6 @@ namespace DenkiValtarexTimeChart
 {
     public class FilterTests : FormTest
     {
-        private static void Uncheck<T>(Form form, string button, string item, bool ok = true) where T : Form
-        {
-            WithDialog<T>(form, button, dialog =>
-            {
-                var list = Find<CheckedListBox>(dialog, "checkedListBox1");
-                list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith(item)), false);
-                (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
-            });
-        }
-
         [Fact]
         public void SymbolSelectionDropsUncheckedSymbolAndCancelKeepsIt()
         {

@@ -97,6 +97,16 @@ namespace DenkiValtarexTimeChart
             Application.Idle -= idle;
         }
 
+        internal static void Uncheck<T>(Form form, string button, string item, bool ok = true) where T : Form
+        {
+            WithDialog<T>(form, button, dialog =>
+            {
+                var list = Find<CheckedListBox>(dialog, "checkedListBox1");
+                list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith(item)), false);
+                (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
+            });
+        }
+
         internal static void SetPage(Form form, int itemCount, int range, bool ok = true)
         {
             WithDialog<SetDisplayForm>(form, "button_setDisplay", dialog =>

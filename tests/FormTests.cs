@@ -44,15 +44,8 @@ namespace DenkiValtarexTimeChart
             Assert.Equal(5, ChartOf(form).ChartAreas[0].AxisX.Maximum);
 
             // With every page filtered out nothing is shown, and the page size still changes.
-            WithDialog<SelectPageForm>(form, "button_filter_page", dialog =>
-            {
-                var list = Find<CheckedListBox>(dialog, "checkedListBox1");
-                for (int i = 0; i < list.Items.Count; i++)
-                {
-                    list.SetItemChecked(i, false);
-                }
-                dialog.AcceptButton.PerformClick();
-            });
+            Uncheck<SelectPageForm>(form, "button_filter_page", "P1");
+            Uncheck<SelectPageForm>(form, "button_filter_page", "P2");
             SetPage(form, 1, 4);
             Assert.Equal(4, ChartOf(form).ChartAreas[0].AxisX.Maximum);
         }
