@@ -179,9 +179,9 @@ namespace DenkiValtarexTimeChart
 
             var label = $"{symbol.Name}{"   "}{symbol.Category}";
             var stateCount = symbol.States.Count;
-            var y4 = rowIndex + stateCount + 1;
-            var y3 = rowIndex;
-            chartArea.AxisY.CustomLabels.Add(y3, y4, label);
+            var labelTo = rowIndex + stateCount + 1;
+            var labelFrom = rowIndex;
+            chartArea.AxisY.CustomLabels.Add(labelFrom, labelTo, label);
 
             TimeEntry? last = null;
             foreach (var x in symbol.Entries)
@@ -545,8 +545,8 @@ namespace DenkiValtarexTimeChart
             {
                 var s = new Symbol(symbol.Key, symbol.States);
 
-                // Holds the state of the previously added entry, not an event.
-                var lastEvent = 0;
+                // The state of the previously added entry.
+                var lastState = 0;
                 var skip = false;
                 for (int i = 0; i < symbol.Entries.Count; i++)
                 {
@@ -565,7 +565,7 @@ namespace DenkiValtarexTimeChart
                         // same state, that entry is skipped so no duplicate point is added.
                         if (this.StepMode && IsContact(s.Category))
                         {
-                            if (s.Entries.Count > 0 && lastEvent != timeEntry.State)
+                            if (s.Entries.Count > 0 && lastState != timeEntry.State)
                             {
                                 eventIndex++;
                                 // 最終の手前の場合
@@ -586,7 +586,7 @@ namespace DenkiValtarexTimeChart
 
                         var ne = new TimeEntry(eventIndex, timeEntry.State);
                         s.Entries.Add(ne);
-                        lastEvent = ne.State;
+                        lastState = ne.State;
                     }
                 }
 
@@ -600,7 +600,7 @@ namespace DenkiValtarexTimeChart
             {
                 var indexDict = new Dictionary<int, int>();
 
-                var sortedEventSecond = new SortedSet<int> { 0, eventTimeDictionary.Last().Value };
+                var keptEventIndexes = new SortedSet<int> { 0, eventTimeDictionary.Last().Value };
 
                 foreach (var symbol in symbolsByEvent)
                 {
@@ -625,20 +625,20 @@ namespace DenkiValtarexTimeChart
                             {
                                 // Time already holds an event index here, so the int cast is
                                 // exact.
-                                sortedEventSecond.Add((int)rhs.Time);
+                                keptEventIndexes.Add((int)rhs.Time);
                             }
                         }
                         else if (lhs.State != rhs.State)
                         {
-                            sortedEventSecond.Add((int)rhs.Time);
+                            keptEventIndexes.Add((int)rhs.Time);
                         }
                     }
                 }
 
                 var cnt = 0;
-                foreach (var time in sortedEventSecond)
+                foreach (var keptIndex in keptEventIndexes)
                 {
-                    indexDict[time] = cnt++;
+                    indexDict[keptIndex] = cnt++;
                 }
 
                 // ステップモードの場合
@@ -1011,10 +1011,10 @@ namespace DenkiValtarexTimeChart
             var delta = -(e.Delta / SystemInformation.MouseWheelScrollDelta);
             var value = vScrollBar1.Value + delta;
             value = System.Math.Max(value, 0);
-            var mayBeValue = vScrollBar1.Maximum - vScrollBar1.LargeChange + 1;
+            var maxValue = vScrollBar1.Maximum - vScrollBar1.LargeChange + 1;
             // The value is kept within 0..Maximum - LargeChange + 1, the range the bar itself
             // allows.
-            value = System.Math.Min(value, mayBeValue);
+            value = System.Math.Min(value, maxValue);
 
             if (value != vScrollBar1.Value)
             {

@@ -29,9 +29,9 @@ namespace DenkiValtarexTimeChart
         internal bool addTimeEntry(string entry)
         {
             // 接点時刻を","でスプリットする
-            int qIndex = entry.IndexOf(',');
+            int commaIndex = entry.IndexOf(',');
             // A line with no comma is rejected and adds nothing.
-            if (qIndex < 0)
+            if (commaIndex < 0)
             {
                 // ","が無い
                 return false;
@@ -40,20 +40,20 @@ namespace DenkiValtarexTimeChart
             double time;
             // The time is the text before the first comma, parsed with the current culture.
             // Everything after that comma, including any further commas, is the state name.
-            if (!double.TryParse(entry.Substring(0, qIndex), out time))
+            if (!double.TryParse(entry.Substring(0, commaIndex), out time))
             {
                 // 時刻をdoubleに変換出来ない
                 return false;
             }
             // A negative index means the state is not defined in States, so the line is rejected.
-            int flag = States.GetStateIndex(entry.Substring(qIndex + 1));
-            if (flag < 0)
+            int stateIndex = States.GetStateIndex(entry.Substring(commaIndex + 1));
+            if (stateIndex < 0)
             {
                 // 定義していない状態
                 return false;
             }
 
-            Entries.Add(new TimeEntry(time, flag));
+            Entries.Add(new TimeEntry(time, stateIndex));
             return true;
         }
 
