@@ -177,7 +177,7 @@ namespace DenkiValtarexTimeChart
 
             rowIndex++;
 
-            var label = $"{symbol.Name}{"   "}{symbol.Category}";
+            var label = $"{symbol.Name}   {symbol.Category}";
             var stateCount = symbol.States.Count;
             var labelTo = rowIndex + stateCount + 1;
             var labelFrom = rowIndex;
@@ -336,8 +336,7 @@ namespace DenkiValtarexTimeChart
                     rowCounts = this.data.Symbols.Select(symbol => symbol.States.Count + 1);
                 }
 
-                var value = rowCounts.Take(itemIndex).Sum();
-                return value;
+                return rowCounts.Take(itemIndex).Sum();
             }
             catch
             {
@@ -804,7 +803,7 @@ namespace DenkiValtarexTimeChart
                     this.canPostMessage &&
                     this.plotXAxisSettings.GetEventTime100(this.MarkerPosition, out t100))
                 {
-                    NativeWrapper.PostMessage(this.ParentWindowHandle, (uint)NativeWrapper.WM_USER + 810, new System.IntPtr(t100), System.IntPtr.Zero);
+                    NativeWrapper.PostMessage(this.ParentWindowHandle, NativeWrapper.WM_USER + 810, new System.IntPtr(t100), System.IntPtr.Zero);
                 }
             }
         }
@@ -904,7 +903,7 @@ namespace DenkiValtarexTimeChart
 
             if (this.IsDrawMarkerLine && this.chart1.Annotations.Count > 0)
             {
-                if ((this.chart1.Annotations[0] as LineAnnotation) is LineAnnotation vl)
+                if (this.chart1.Annotations[0] is LineAnnotation vl)
                 {
                     var axis = this.chart1.ChartAreas[0].AxisY;
 
@@ -1034,7 +1033,7 @@ namespace DenkiValtarexTimeChart
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if (this.IsByEvent && this.StepMode && m.Msg == (uint)NativeWrapper.WM_USER + 811)
+            if (this.IsByEvent && this.StepMode && m.Msg == NativeWrapper.WM_USER + 811)
             {
                 if (this.plotXAxisSettings.GetEventIndex((int)m.WParam, out var eventIndex))
                 {
